@@ -50,22 +50,10 @@ public static class Program
 		s.branchSpawn.initialSpawn();
 		show("Branch spawn", "branches " + branches() + ", pool " + s.branchSpawn.branchesAvailable.Count);
 
-		Constants.PlayerDirection = 0;
-		Constants.JackState = 2;
-		Constants.MoveBean = true;
-		s.jack.animateJack();
-		show("Jack's pose", "climb: " + jack());
-		s.beanFall.moveBean();
-		Engine.Run(0.1f);
-		show("Climb step", "beans at " + beans() + ", branches " + branches() + ", Jack " + jack());
-
+		climb(0);
 		s.beans[0].gameObject.SendMessage("OnTriggerEnter", s.beanWall);
-		Constants.PlayerDirection = 1;
-		Constants.JackState = 3;
-		s.jack.animateJack();
-		s.beanFall.moveBean();
-		Engine.Run(0.1f);
-		show("Climb step", "bean 1 met BeanWall: beans at " + beans() + ", Jack " + jack());
+		climb(1);
+		climb(1);
 		show("Branch scroll", "LeftBranch3 breaks as " + s.branchFall.switchtoBreak("LeftBranch3").name);
 
 		Constants.JackState = 5;
@@ -107,6 +95,22 @@ public static class Program
 		s.popup.exitGame();
 		s.popup.gameObject.SendMessage("disableDailog", null);
 		show("Pop-up", "Application.Quit " + (quit ? "called" : "not called"));
+	}
+
+	/// <summary>
+	/// One tap: Jack takes the climb pose of a side and both beans take a step.
+	/// </summary>
+	static void climb(int direction)
+	{
+		Constants.PlayerDirection = direction;
+		Constants.JackState = 2 + direction;
+		Constants.MoveBean = true;
+		s.jack.animateJack();
+		show("Jack's pose", "climb: " + jack());
+		s.beanFall.moveBean();
+		Engine.Run(0.1f);
+		show("Climb step", "beans at " + beans() + ", Jack " + jack());
+		show("Branch scroll", "branches " + branches() + ", pool " + s.branchSpawn.branchesAvailable.Count);
 	}
 
 	static void show(string job, string what)

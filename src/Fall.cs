@@ -7,17 +7,17 @@ public class Fall : MonoBehaviour
 	
 	public float animationTime = 0.4f;
 
-    /// <summary>
-    /// Shows mat[0], mat[1], … one every animationTime and stays on the last; AnimateJack never
-    /// stops it.
-    /// </summary>
-    public void play() 
+	/// <summary>
+	/// Shows mat[0], mat[1], … one every animationTime and stays on the last; AnimateJack never
+	/// stops it.
+	/// </summary>
+	public void play() 
 	{
 		CancelInvoke("animate");
 		count = 0;
 		animate();
 	}
-    private void animate()
+	private void animate()
 	{
 		gameObject.GetComponent<UITexture>().material = mat[count];
 		count ++;

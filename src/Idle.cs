@@ -7,16 +7,16 @@ public class Idle : MonoBehaviour
 	
 	public float animationTime = 0.4f;
 
-    /// <summary>
-    /// Shows mat[0], then alternates mat[1] and mat[0] every animationTime until stop.
-    /// </summary>
-    public void play() 
+	/// <summary>
+	/// Shows mat[0], then alternates mat[1] and mat[0] every animationTime until stop.
+	/// </summary>
+	public void play() 
 	{
 		isOther = false;
 		gameObject.GetComponent<UITexture>().material = mat[0];
 		InvokeRepeating("animate", animationTime, animationTime);
 	}
-    private void animate()
+	private void animate()
 	{
 		isOther = !isOther;
 		gameObject.GetComponent<UITexture>().material = mat[isOther ? 1 : 0];
