@@ -20,6 +20,8 @@ public class ClimbTests : SceneTest
 		Constants.PlayerDirection = 1;
 		Constants.JackState = 3;
 		Constants.MoveBean = true;
+		// Only the facing side's SpriteAnimation ends the step.
+		s.beanFall.leftSpriteAnimScript = null;
 		s.jack.animateJack();
 		s.beanFall.moveBean();
 		Engine.Run(0.1f);
