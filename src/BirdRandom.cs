@@ -144,7 +144,7 @@ public class BirdRandom : MonoBehaviour {
 		}
 		// The old repeats are cancelled at the top, so repeated resets do not stack movement or
 		// flapping.
-		base.InvokeRepeating("moveAlongX", birdNext, birdRate);
+		InvokeRepeating("moveAlongX", birdNext, birdRate);
 		play();
 	}
 	

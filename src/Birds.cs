@@ -23,7 +23,7 @@ public class Birds : MonoBehaviour
 		startX = -(Mathf.Floor(Screen.width/2) + Mathf.Floor(transform.localScale.x/2));
 		endX = startX * -1;
 		
-		base.InvokeRepeating("moveAlongX", birdNext, birdRate);
+		InvokeRepeating("moveAlongX", birdNext, birdRate);
 		play();
 	}
 	public void moveAlongX()
@@ -42,7 +42,7 @@ public class Birds : MonoBehaviour
 	{
 		child[0].SetActive(true);
 		child[1].SetActive(false);
-		base.InvokeRepeating("animate", 0, animationMinTime);
+		InvokeRepeating("animate", 0, animationMinTime);
 	}
 	/// <summary>
 	/// Swaps the visible child frame every animationMinTime seconds.

@@ -82,7 +82,7 @@ public class CloudRandom : MonoBehaviour
 		}
 		baseY = Random.Range(endPoint[1], startPoint[1]);
 		
-		base.transform.localPosition = new Vector3(baseX, baseY,50);
+		transform.localPosition = new Vector3(baseX, baseY,50);
 	}
 	public void resetSceneClouds()
 	{
@@ -113,7 +113,7 @@ public class CloudRandom : MonoBehaviour
 		  spriteScript.spriteName = spriteNames[Constants.CurrentScene];
 		  previous = Constants.CurrentScene;
 		}
-		base.InvokeRepeating("moveAlongX", cloudNext, cloudRate);
+		InvokeRepeating("moveAlongX", cloudNext, cloudRate);
 	}
 	public void setCloudSprites(string spriteName)
 	{

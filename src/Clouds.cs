@@ -16,7 +16,7 @@ public class Clouds : MonoBehaviour
 		// scale 100 give -290 and 290.
 		startX = -(Mathf.Floor(Screen.width/2) + Mathf.Floor(transform.localScale.x/2));
 		endX = startX * -1;
-		base.InvokeRepeating("moveAlongX", cloudNext, cloudRate);
+		InvokeRepeating("moveAlongX", cloudNext, cloudRate);
 	}
 	
 	
