@@ -66,10 +66,9 @@ public class BranchSpawn : MonoBehaviour
 	{
 		if(Constants.isGameOn || Constants.isMenuOn)
 		{
-			// Integer Random.Range excludes the max, so temp is 1..100 and SpawnPercentage reads
-			// as a percent.
-			int temp = Random.Range(1,101);
-			if(temp <= Constants.SpawnPercentage)
+			// Integer Random.Range excludes the max, so the roll is 1..100 and SpawnPercentage
+			// reads as a percent.
+			if(Random.Range(1,101) <= Constants.SpawnPercentage)
 			{
 				if(branchesAvailable.Count > 0)
 				{
