@@ -86,9 +86,9 @@ public class DailogScript : MonoBehaviour {
 		foreach (UILabel lbl in lbls) 
 		{			
 			if(lbl.gameObject.activeSelf){
-			Color _temp = lbl.color;
-			_temp.a = (istint)?0.25f:1f;
-			lbl.color = _temp;}
+			Color color = lbl.color;
+			color.a = (istint)?0.25f:1f;
+			lbl.color = color;}
 		}
 	}
 }
